@@ -5,19 +5,8 @@ using UnityEngine.UI;
 /// Drives the loadout detail screen: shows the three slot names, the selected slot's raw stats and
 /// its adjusted stats with colour highlights.
 /// </summary>
-public class MenuAssetBControllScript : MonoBehaviour
+public partial class MenuAssetBControllScript : MonoBehaviour
 {
-    // アニメーション中かどうか
-    private bool animationOn;
-    public bool AnimationOn
-    {
-        get {return animationOn;}
-    }
-    public void SetAnimationOn(bool flag)
-    {
-        animationOn = flag;
-    }
-
     // パラメータ表示
     public Text selectAssetText;  
     public Text highName;
@@ -29,20 +18,6 @@ public class MenuAssetBControllScript : MonoBehaviour
     public Text rawLeftParams;
     public Text rawRightParams;
     public Text rawSkillParam;
-    
-    /// <summary>
-    /// Starts true so clicks are ignored until something calls SetAnimationOn(false), presumably
-    /// when the entry animation ends.
-    /// </summary>
-    void Awake()
-    {
-        animationOn = true;   
-    }
-
-    void Start()
-    {
-        UpdatePhantomData();
-    }
 
     // 画面のデータを更新する
     private void UpdatePhantomData()
@@ -334,46 +309,5 @@ public class MenuAssetBControllScript : MonoBehaviour
 
             skillParam.text = f_F().skill;   
         }
-    }
-
-    /// <summary>
-    /// Order matters: the flag must be set before both views read it, or they would redraw the
-    /// previous slot.
-    /// </summary>
-    public void SelectHighPhantom()
-    {
-        SystemData.FlagInMenu_SelectingPhantom = "HighPhantom";
-        GetComponent<MenuAssetBPhantomView>().UpdatePhantomView();
-        UpdatePhantomData();
-    }
-
-    public void SelectMiddlePhantom()
-    {
-        SystemData.FlagInMenu_SelectingPhantom = "MiddlePhantom";
-        GetComponent<MenuAssetBPhantomView>().UpdatePhantomView();
-        UpdatePhantomData();
-    }
-
-    public void SelectLowPhantom()
-    {
-        SystemData.FlagInMenu_SelectingPhantom = "LowPhantom";
-        GetComponent<MenuAssetBPhantomView>().UpdatePhantomView();
-        UpdatePhantomData();
-    }
-
-    // Asset画面へ移行する
-    public void ChangeSceneMenuAssetA()
-    {
-        // Resets the slot so the next visit to this screen starts on High.
-        SystemData.FlagInMenu_SelectingPhantom = "HighPhantom";
-        // SendMessage needs a NextMenuSceneAnim receiver on this GameObject; with none Unity logs
-        // an error and nothing happens.
-        SendMessage("NextMenuSceneAnim", "Menu_Asset_A");
-    }
-
-    // 編集画面へ移行する
-    public void ChangeSceneMenuAssetC()
-    {
-        SendMessage("NextMenuSceneAnim", "Menu_Asset_C");
     }
 }

@@ -22,43 +22,57 @@ public partial class MenuAssetBControllScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		phantomCtl = GetComponent<MenuAssetBPhantomView>();
+		phantomCtl.ShowHighPhantom ();
+		phantomCtl.ShowMiddlePhantom ();
+		phantomCtl.ShowLowPhantom ();
 		// Restores the slot chosen before this scene was loaded.
 		phantomCtl.ChangeModeSelecting (SystemData.FlagInMenu_SelectingPhantom);
+		UpdatePhantomData();
+	}
 
+	// Puts the icon of the companion just shown on the page's panel image.
+	public void ChangeSeikenImage(Sprite icon){
+		phantomCtl.seikenImage.GetComponent<UnityEngine.UI.Image>().sprite = icon;
 	}
 	
 	public void SelectHighPhantom(){ 		//モードチェンジ
 		print ("highPhantoM");
-		// The view is switched first, and the stored flag is updated afterwards.
-		phantomCtl.ChangeModeSelecting ("HighPhantom");
+		// The flag is set first, so that both views redraw the slot just chosen.
 		SystemData.FlagInMenu_SelectingPhantom = "HighPhantom";
+		phantomCtl.ChangeModeSelecting ("HighPhantom");
+		phantomCtl.UpdatePhantomView();
+		UpdatePhantomData();
 	}
 	
 	public void SelectMiddlePhantom(){
 		print ("middlePhantoM");
-		phantomCtl.ChangeModeSelecting ("MiddlePhantom");
 		SystemData.FlagInMenu_SelectingPhantom = "MiddlePhantom";
+		phantomCtl.ChangeModeSelecting ("MiddlePhantom");
+		phantomCtl.UpdatePhantomView();
+		UpdatePhantomData();
 	}
 	
 	public void SelectLowPhantom(){
 		print ("lowPhantoM");
-		phantomCtl.ChangeModeSelecting ("LowPhantom");
 		SystemData.FlagInMenu_SelectingPhantom = "LowPhantom";
+		phantomCtl.ChangeModeSelecting ("LowPhantom");
+		phantomCtl.UpdatePhantomView();
+		UpdatePhantomData();
 	}
 	
 	public void ChangeSceneMenuAssetA (){
+		// Resets the slot so the next visit to this screen starts on High.
+		SystemData.FlagInMenu_SelectingPhantom = "HighPhantom";
 		// The lock is set before the exit messages, so slot clicks stop at once. Return and Decide
 		// themselves are not blocked by it.
 		AnimationOn = true;	///表示は、SendMassenge--->頁アニメで呼んでいくぞ
-		// With DontRequireReceiver, if no component on this object handles NextAnimation, nothing
-		// happens and the scene does not change.
-		SendMessage("NextAnimation", "Menu_Asset_A" ,SendMessageOptions.DontRequireReceiver);
+		SendMessage("NextMenuSceneAnim", "Menu_Asset_A");
 		SendMessage("FadeAssetB", "" ,SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public void ChangeSceneMenuAssetC (){
 		AnimationOn = true;	///表示は、SendMassenge--->頁アニメで呼んでいくぞ
-		SendMessage("NextAnimation", "Menu_Asset_C" ,SendMessageOptions.DontRequireReceiver);
+		SendMessage("NextMenuSceneAnim", "Menu_Asset_C");
 		SendMessage("FadeAssetB", "" ,SendMessageOptions.DontRequireReceiver);
 	}
 

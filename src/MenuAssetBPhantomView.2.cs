@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// Highlights the selected slot of the three: all slot texts are dimmed and images hidden, then the
 /// selected slot is lit.
 /// </summary>
-public class MenuAssetBPhantomView : MonoBehaviour 
+public partial class MenuAssetBPhantomView : MonoBehaviour 
 {
     public Text[] highPhantomTexts;
     public Text[] middlePhantomTexts;
@@ -20,6 +20,8 @@ public class MenuAssetBPhantomView : MonoBehaviour
     /// </summary>
     void Awake()
     {
+        // Taken here, before any Start, because the controller shows the panels in its Start.
+        mainCtl = GetComponent<MenuAssetBControllScript>();
         UpdatePhantomView();
     }
 

@@ -4,7 +4,7 @@ using UnityEngine.UI; ///UI用
 /// <summary>
 /// Shows the stats of the three companions being set. It also toggles which slot is in edit mode.
 /// </summary>
-public class MenuAssetBPhantomView : MonoBehaviour {
+public partial class MenuAssetBPhantomView : MonoBehaviour {
 //カーソル部分
 	public UnityEngine.UI.Image selectHighLocator;
 	public UnityEngine.UI.Image selectMiddleLocator;
@@ -69,12 +69,6 @@ public class MenuAssetBPhantomView : MonoBehaviour {
 
 	private MenuAssetBControllScript mainCtl;
 
-
-	// Use this for initialization
-	void Start () {
-
-		mainCtl = GetComponent<MenuAssetBControllScript>();
-	}
 	public void ShowHighPhantom(){
 		// Throws if the companion's name has no icon in phantomIconTextureDictionary.
 		mainCtl.ChangeSeikenImage (SystemDictionaryData.phantomIconTextureDictionary[PlayerStatas.settingPhantomParam.high.name]);
@@ -124,7 +118,8 @@ public class MenuAssetBPhantomView : MonoBehaviour {
 
 	/// <summary>
 	/// Exactly one slot shows its A stats canvas, its B skill canvas and its notes at scale 1. The
-	/// other two show B stats, A skill and zero-scale notes.
+	/// other two show B stats, A skill and zero-scale notes. The chosen slot's panel is shown
+	/// again, so the icon follows the choice.
 	/// </summary>
 	public void ChangeModeSelecting(string flag){
 		// An unknown flag, including one never set, changes nothing and leaves the editor state.
@@ -148,6 +143,7 @@ public class MenuAssetBPhantomView : MonoBehaviour {
 			paramLowSkillB.enabled = false;
 			noteLowPhantom.transform.localScale = new Vector2(0f,0f);
 			noteLowSkill.transform.localScale = new Vector2(0f,0f);
+			ShowHighPhantom();
 		break;
 		case "MiddlePhantom":
 			paramHighA.enabled = false;
@@ -169,6 +165,7 @@ public class MenuAssetBPhantomView : MonoBehaviour {
 			paramLowSkillB.enabled = false;
 			noteLowSkill.transform.localScale = new Vector2(0f,0f);
 			noteLowPhantom.transform.localScale = new Vector2(0f,0f);
+			ShowMiddlePhantom();
 			break ;
 		case "LowPhantom":
 			paramHighA.enabled = false;
@@ -189,6 +186,7 @@ public class MenuAssetBPhantomView : MonoBehaviour {
 			paramLowSkillB.enabled = true;
 			noteLowPhantom.transform.localScale = new Vector2(1f,1f);
 			noteLowSkill.transform.localScale = new Vector2(1f,1f);
+			ShowLowPhantom();
 			break ;
 		}
 	}

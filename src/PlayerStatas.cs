@@ -90,6 +90,11 @@ public class PlayerStatas : MonoBehaviour
     //　資産に関する処理
     public static Asset mainAsset { get; set; }
     public static Asset subAsset { get; set; }
+    //　編集中の資産（メニューで選んでいるメインかサブ）
+    public static Asset settingPhantomParam
+    {
+        get { return SystemData.FlagInMenu_SelectingAsset == "SubAsset" ? subAsset : mainAsset; }
+    }
 
 
     /// <summary>
