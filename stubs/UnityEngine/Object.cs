@@ -37,6 +37,14 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object obj) => Engine.Root(obj).persistent = true;
 
 		public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original);
+
+		public static Object FindObjectOfType(Type type)
+			=> Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
+
+		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+
+		public static T[] FindObjectsOfType<T>() where T : Object
+			=> Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
 	}
 
 	public sealed class GameObject : Object
@@ -63,6 +71,10 @@ namespace UnityEngine
 		public void SetActive(bool value) => activeSelf = value;
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
+
+		public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
+
+		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
 		public T AddComponent<T>() where T : Component, new() => (T)Engine.Attach(this, new T(), true);
 
@@ -136,6 +148,8 @@ namespace UnityEngine
 				value?.children.Add(this);
 			}
 		}
+
+		public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
 
 		public Transform root => parentTransform == null ? this : parentTransform.root;
 
