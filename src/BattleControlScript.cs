@@ -68,7 +68,7 @@ public class BattleControlScript : MonoBehaviour
 		Effect.BlackAd(false);
 
 		//初期化
-		selectingCommand = "AttackMain";
+		SelectingCommand = "AttackMain";
 		leftCanvas3.enabled = true;
 		canvasRightA.enabled = true;
 		rightCanvas3.enabled = false;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -99,8 +101,34 @@ public class MenuPhantomViewList : MonoBehaviour {
 		}
 		selectImages[num].enabled = true;
 	}
+	/// <summary>
+	/// Puts the owned companions into the order of the item table, row 0. Each slot's index follows
+	/// its companion, as DropPhantom keeps them.
+	/// </summary>
 	public void SortPhantom(){
 		print("あれえええええ");
+		List<Phantom> having = PlayerStatas.HavingPhantomGet();
+		System.Func<string, int> tableOrder = (name) => {
+			for(int i=0;i<ItemListData.MaxValue;i++){
+				if(ItemListData.Item[0,i].pointer.name == name)return i;
+			}
+			return ItemListData.MaxValue;
+		};
+		// order[new index] is the old index; the sort is stable, so equal names keep their order.
+		int[] order = Enumerable.Range(0, having.Count).OrderBy(i => tableOrder(having[i].name)).ToArray();
+		List<Phantom> sorted = order.Select(i => having[i]).ToList();
+		having.Clear();
+		having.AddRange(sorted);
+
+		System.Func<int, int> follow = (old) => old == -1 ? -1 : System.Array.IndexOf(order, old);
+		PlayerStatas.mainAsset.targetNumHigh = follow(PlayerStatas.mainAsset.targetNumHigh);
+		PlayerStatas.mainAsset.targetNumMiddle = follow(PlayerStatas.mainAsset.targetNumMiddle);
+		PlayerStatas.mainAsset.targetNumLow = follow(PlayerStatas.mainAsset.targetNumLow);
+		PlayerStatas.subAsset.targetNumHigh = follow(PlayerStatas.subAsset.targetNumHigh);
+		PlayerStatas.subAsset.targetNumMiddle = follow(PlayerStatas.subAsset.targetNumMiddle);
+		PlayerStatas.subAsset.targetNumLow = follow(PlayerStatas.subAsset.targetNumLow);
+		UpdateUnEditTarget();
+		UpdatePhantomListView();
 	}
 	public void DropPhantom(){
 		int realNum = cursorPos + (page - 1)*10;
@@ -125,13 +153,17 @@ public class MenuPhantomViewList : MonoBehaviour {
 		if(PlayerStatas.subAsset.targetNumLow > realNum)PlayerStatas.subAsset.targetNumLow--;
 
 		// The copy used by the button guard must be refreshed after the shift.
+		UpdateUnEditTarget();
+		UpdatePhantomListView();
+	}
+
+	void UpdateUnEditTarget(){
 		unEditTarget[0] = PlayerStatas.mainAsset.targetNumHigh;
 		unEditTarget[1] = PlayerStatas.mainAsset.targetNumMiddle;
 		unEditTarget[2] = PlayerStatas.mainAsset.targetNumLow;
 		unEditTarget[3] = PlayerStatas.subAsset.targetNumHigh;
 		unEditTarget[4] = PlayerStatas.subAsset.targetNumMiddle;
 		unEditTarget[5] = PlayerStatas.subAsset.targetNumLow;
-		UpdatePhantomListView();
 	}
 
 	public void ScrollListUp(){

@@ -168,7 +168,7 @@ public class MonsterListData : MonoBehaviour
 		Monster[generation, order].dream = 2;
 		Monster[generation, order].enlightenment = 5;
 		Monster[generation, order].havingThing[0] = new HavingThing("Using", "明太子おにぎり", 0.7f);
-		Monster[generation, order].havingThing[1] = new HavingThing("Using", "真社会性", 0.1f);
+		Monster[generation, order].havingThing[1] = new HavingThing("Phantom", "真社会性", 0.1f);
 		order++;
 
 		// No exp is set here, so this monster and the next two give 0 exp.
@@ -180,7 +180,7 @@ public class MonsterListData : MonoBehaviour
 		Monster[generation, order].dream = 5;
 		Monster[generation, order].enlightenment = 4;
 		Monster[generation, order].havingThing[0] = new HavingThing("Using", "明太子おにぎり", 0.7f);
-		Monster[generation, order].havingThing[1] = new HavingThing("Using", "真社会性", 0.1f);
+		Monster[generation, order].havingThing[1] = new HavingThing("Phantom", "真社会性", 0.1f);
 		order++;
 
 		Monster[generation, order].name = "キラービー";

@@ -222,7 +222,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || (t.Assembly != engine && !f.IsPublic))
+					if (f.Attributes.HasFlag(FieldAttributes.NotSerialized) || (t.Assembly != engine && !f.IsPublic))
 						continue;
 					object value = f.GetValue(from);
 					if (value is Object o && map.TryGetValue(o, out Object mapped))
