@@ -18,6 +18,8 @@ public static class Program
 	public static void Main()
 	{
 		Scenes.Start();
+		// The boot scene's first frame loads the title.
+		Engine.Frame();
 		Console.WriteLine(Usage);
 		string line;
 		while ((line = Console.ReadLine()) != null)
