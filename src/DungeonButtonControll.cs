@@ -25,6 +25,7 @@ public class DungeonButtonControll : MonoBehaviour {
 				juel.color = new Color(0,0,0,0);
 				uncle.enabled = false;
 				juel.enabled = false;
+				lake.enabled = false;
 				mainCtl = gameObject.GetComponent<DungeonControllScript>();
 				eventCtl = GetComponent<DungeonSomeEvents>();
 		}
