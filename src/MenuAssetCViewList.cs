@@ -134,7 +134,7 @@ public class MenuAssetCViewList : MonoBehaviour
             }
             
             // アイコン表示による初期化
-            ClickPhantom(0);
+            ClickPhantom(cursorPos);
         }
 
         // 画面を開いた瞬間はサブを選んでる
