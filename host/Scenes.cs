@@ -22,7 +22,7 @@ public static class Scenes
 		Engine.RegisterScene("InBattle", InBattle);
 		Engine.RegisterScene("Menu", Menu);
 		Engine.RegisterScene("Menu_Item", () => Fill(Root("Menu_Item", typeof(MenuItemControllScript), typeof(MenuItemViewList), typeof(Menu_ItemButton), typeof(MenuSceneChangeAnim))));
-		Engine.RegisterScene("Menu_Phantom", () => Fill(Root("Menu_Phantom", typeof(MenuPhantomControllScript), typeof(MenuPhantomViewList), typeof(MenuPhantomButton), typeof(MenuSceneChangeAnim))));
+		Engine.RegisterScene("Menu_Phantom", () => EquipMarks(Fill(Root("Menu_Phantom", typeof(MenuPhantomControllScript), typeof(MenuPhantomViewList), typeof(MenuPhantomButton), typeof(MenuSceneChangeAnim))).GetComponent<MenuPhantomViewList>().equipTexts));
 		Engine.RegisterScene("Menu_Asset_A", () => Fill(Root("Menu_Asset_A", typeof(MenuAssetAControllScript), typeof(MenuAssetAButton), typeof(MenuSceneChangeAnim))));
 		Engine.RegisterScene("Menu_Asset_B", AssetB);
 		Engine.RegisterScene("Menu_Asset_C", AssetC);
@@ -123,7 +123,14 @@ public static class Scenes
 		GameObject page = Root("Menu_Asset_C", typeof(MenuAssetCControllScript), typeof(MenuAssetCViewList), typeof(MenuAssetCButton), typeof(MenuSceneChangeAnim));
 		Part<Text>(page, "equipIcon").gameObject.AddComponent<Shadow>();
 		Part<Text>(page, "dropIcon").gameObject.AddComponent<Shadow>();
-		Fill(page);
+		EquipMarks(Fill(page).GetComponent<MenuAssetCViewList>().equipTexts);
+	}
+
+	// The label that marks an equipped row of a list.
+	static void EquipMarks(Text[] marks)
+	{
+		foreach (Text mark in marks)
+			mark.text = "E";
 	}
 
 	static GameObject Root(string name, params Type[] components)
