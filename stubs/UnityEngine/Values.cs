@@ -16,8 +16,6 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-
-		public override string ToString() => "(" + x + ", " + y + ")";
 	}
 
 	public struct Vector3
@@ -40,8 +38,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-
-		public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
 	}
 
 	public struct Color
@@ -69,8 +65,6 @@ namespace UnityEngine
 			=> new Color32(Byte(c.r), Byte(c.g), Byte(c.b), Byte(c.a));
 
 		static byte Byte(float f) => (byte)System.Math.Round(System.Math.Clamp(f, 0f, 1f) * 255);
-
-		public override string ToString() => "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
 	}
 
 	public struct Color32
