@@ -170,12 +170,6 @@ public class DungeonControllScript : MonoBehaviour {
 					// The event has to be picked before the message and plate choice below, both
 					// of which read it.
 					CreateEventAct();  //新規アドベントの作成
-					// For a battle the lock is kept on, since ToBattle follows directly and loads
-					// another scene.
-					if(eventAct != "battle"){
-						animationOn = false;
-					}
-
 					// Unlike the loops above, only boss slot 0 is checked for the warning sound.
 					if(!bossData(0).bossFlag && depth == bossData(0).bossDepth-1){
 							Sounds.SEwarning();
@@ -215,6 +209,12 @@ public class DungeonControllScript : MonoBehaviour {
 						yield return new WaitForSeconds(0.02f);
 					}
 
+					// For a battle the lock is kept on, since ToBattle follows directly and loads
+					// another scene.
+					if(eventAct != "battle"){
+						animationOn = false;
+					}
+
 					if(eventAct == "battle"){
 							StartCoroutine ("ToBattle");	
 					}
@@ -224,15 +224,14 @@ public class DungeonControllScript : MonoBehaviour {
 				animationOn =true;
 				DungeonUIScript dunCtl = GetComponent<DungeonUIScript>();
 				yield return StartCoroutine(Effect.BlackFade(true));
-				// Each branch calls the ad routine again, so the result may be read more than
-				// once.
-				if(UnityAds.ViewAdsAndEndLook() == UnityAds.OnSucces ){
+				int adsResult = UnityAds.ViewAdsAndEndLook();
+				if(adsResult == UnityAds.OnSucces ){
 						PlayerStatas.Player.stamina = PlayerStatas.Player.maxStamina;
 						dunCtl.SomeDisplay();
-				}else if(UnityAds.ViewAdsAndEndLook() == UnityAds.OnFail){
+				}else if(adsResult == UnityAds.OnFail){
 						dunCtl.MessageControll("ネットに繋いでない・・・？");
 						dunCtl.SomeDisplay();
-				}else if(UnityAds.ViewAdsAndEndLook() == UnityAds.OnWeb){
+				}else if(adsResult == UnityAds.OnWeb){
 						dunCtl.MessageControll("Web版では広告が出ない仕様です");
 						dunCtl.SomeDisplay();
 				}
@@ -328,14 +327,13 @@ public class DungeonControllScript : MonoBehaviour {
 				}
 				System.Func<int, BossData> bossData = (a) => MonsterListData.Boss[0,a];
 				for(int count=0; count<10; count++){
-						// Both loops read only boss slot 0, so the 10 passes give the same result.
-						if(!bossData(0).bossFlag && bossData(0).bossDepth-1 == depth){
+						if(!bossData(count).bossFlag && bossData(count).bossDepth-1 == depth){
 								eventAct = "none";
 								return;
 						}
 				}
 				for(int count=0; count<10; count++){
-						if(!bossData(0).bossFlag && bossData(0).bossDepth == depth){
+						if(!bossData(count).bossFlag && bossData(count).bossDepth == depth){
 								eventAct = "battle";
 								return;
 						}

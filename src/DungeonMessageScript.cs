@@ -36,6 +36,7 @@ public class DungeonMessageScript : MonoBehaviour
 		StopCoroutine ("ViewMessage");
 		StopCoroutine ("ViewMessage2");
 		messageDetal = str;
+		textMessage.text = messageDetal;
 		if (switchErase == false) {
 			StartCoroutine ("ViewMessage");
 		}else if(switchErase == true){

@@ -35,18 +35,18 @@ public class MenuAssetAButton : MonoBehaviour {
 			}
 	}
 
-	/// <summary>
-	/// Return and Edit do not check animationOn. A click during the animation can start a second
-	/// scene change.
-	/// </summary>
 	public void ClickReturn(){
-		Sounds.SEcancelA();
-		mainCtl.ChangeMenuWindow ();
+		if(mainCtl.animationOn == false){
+			Sounds.SEcancelA();
+			mainCtl.ChangeMenuWindow ();
+		}
 	}
 	
 	public void ClickEdit(){
-		Sounds.SEselectB();
-		mainCtl.ChangeAssetBWindow();
+		if(mainCtl.animationOn == false){
+			Sounds.SEselectB();
+			mainCtl.ChangeAssetBWindow();
+		}
 	}
 
 

@@ -55,7 +55,6 @@ public class MenuControllScript : MonoBehaviour {
         this.exp.text = PlayerStatas.Player.exp + " / " + PlayerStatas.Player.maxExp;
         this.hpText.text = PlayerStatas.Player.HP + " / " + PlayerStatas.Player.maxHP;
         this.mpText.text = PlayerStatas.Player.MP + " / " + PlayerStatas.Player.maxMP;
-        this.animationOn = false;
     }
 
     private void ViewAssetData()

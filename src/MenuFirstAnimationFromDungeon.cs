@@ -85,6 +85,8 @@ public class MenuFirstAnimationFromDungeon : MonoBehaviour {
 			curveFlashWhite.color = new Color(ownColor.r , ownColor.g , ownColor.b ,curveFlashWhite.color.a - 0.7f / speedB);
 			yield return new WaitForSeconds(0.03f);
 		}
+		// The curve ends last, so the menu buttons are unlocked here.
+		GetComponent<MenuControllScript>().animationOn = false;
 	}
 
 	IEnumerator SelectOutOutAnime(){

@@ -96,5 +96,7 @@ public class MenuFirstAnimationFromOtherMenu : MonoBehaviour {
 			selectImage.transform.localScale = new Vector2(selectImage.transform.localScale.x + (1f / speed), 1f);
 			yield return new WaitForSeconds(0.01f);
 		}
+		// The last step of the opening unlocks the menu buttons.
+		GetComponent<MenuControllScript>().animationOn = false;
 	}
 }

@@ -4,7 +4,8 @@ using UnityEngine.Advertisements;
 public class UnityAds : MonoBehaviour
 {
 	/// <summary>
-	/// Return codes for ViewAdsAndEndLook: web skip 0, not ready 1, shown 10.
+	/// Return codes for ViewAdsAndEndLook: web skip 0, not ready or not watched to the end 1,
+	/// watched 10.
 	/// </summary>
 	static int onWeb = 0;
 	static int onFail = 1;
@@ -73,15 +74,14 @@ public class UnityAds : MonoBehaviour
 					switch (result)
 					{
 						case UnityEngine.Advertisements.ShowResult.Finished:
+							returnInt = onSucces;
 							break;
 						default:
+							returnInt = onFail;
 							break;
 					}
 				}
 			});
-
-			// Reports success once the ad starts, whatever the later result callback says.
-			returnInt = onSucces;
 		}
 
 		return returnInt;

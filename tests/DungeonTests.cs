@@ -46,11 +46,18 @@ public class DungeonTests : Play
 		// No event button is there before the first step.
 		Assert.DoesNotContain("lake", Images());
 		Tap("ClickRightArrow");
-		Wait(0.6);
+		// A tap while the hero still walks in is ignored.
+		Wait(0.34);
+		Tap("ClickRightArrow");
+		Wait(0.3);
 		Assert.Contains("stamina: 19", Lines());
 		Assert.Contains("depth: 1", Lines());
 		Assert.Contains("message: 歩みを前に進めた..", Lines());
 		Assert.Contains("uncle", Images());
+		// A message that has begun to fade shows a new text too.
+		Wait(1);
+		Live<DungeonMessageScript>().SetMessage("next");
+		Assert.Contains("message: next", Lines());
 
 		StepTo(NoEvent, "ClickLeftArrow");
 		Assert.Contains("stamina: 18", Lines());
@@ -163,7 +170,14 @@ public class DungeonTests : Play
 		Assert.Contains("message: ネットに繋いでない・・・？", Lines());
 		Assert.Contains("stamina: 3", Lines());
 
+		// A skipped ad gives nothing.
 		Advertisement.ready = true;
+		Advertisement.result = ShowResult.Skipped;
+		Tap("ClickAds");
+		Wait(1.3);
+		Assert.Equal(3, Hero.stamina);
+
+		Advertisement.result = ShowResult.Finished;
 		Tap("ClickAds");
 		Wait(1.3);
 		Assert.Contains("stamina: 20", Lines());
@@ -184,7 +198,7 @@ public class DungeonTests : Play
 	}
 
 	[Fact]
-	public void NightFallsOneStepBeforeAnUnbeatenBoss()
+	public void NightFallsOneStepBeforeAnUnbeatenBossAndEveryBossIsFought()
 	{
 		StartGame();
 		Color back() => Live<BackForestScript>().backImage.color;
@@ -200,5 +214,11 @@ public class DungeonTests : Play
 		Wait(1);
 		Assert.Contains("depth: 48", Lines());
 		Assert.Equal(1f, back().a, 0.02f);
+
+		// The second boss waits at depth 100.
+		Hero.depth = 99;
+		StepTo(NoEvent);
+		Wait(3);
+		Assert.Equal("InBattle", Application.loadedLevelName);
 	}
 }

@@ -57,7 +57,11 @@ public class MenuTests : Play
 		float x = dungeon.position.x;
 		PlayerStatas.Player.HP = 70;
 		PlayerStatas.Player.exp = 3;
-		OpenMenu();
+		// A tap during the menu's opening is ignored.
+		Program.Tap("DungeonButtonControll.ClickMenu");
+		Wait(0.3);
+		Program.Tap("MenuButton.ClickItem");
+		Wait(0.7);
 
 		Assert.Equal("Menu", Scene);
 		MenuControllScript menu = Live<MenuControllScript>();
@@ -196,7 +200,13 @@ public class MenuTests : Play
 	public void AssetPagesShowMainOrSubAndTheChosenSlot()
 	{
 		StartGame();
-		OpenMenu("MenuButton.ClickAsset");
+		OpenMenu();
+		// A tap during the page's opening is ignored.
+		Program.Tap("MenuButton.ClickAsset");
+		Wait(0.16);
+		Program.Tap("MenuAssetAButton.ClickEdit");
+		Wait(0.84);
+		Assert.Equal("Menu_Asset_A", Scene);
 		MenuAssetAControllScript a = Live<MenuAssetAControllScript>();
 		Assert.Equal("MainAsset", a.selectAssetText.text);
 		Assert.Equal("白樺の木の枝\nペンペン草\nビニール袋", a.Phantoms.text);

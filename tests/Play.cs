@@ -22,6 +22,7 @@ public abstract class Play : IDisposable
 		PlayerStatas.havingItem.Clear();
 		PlayerStatas.havingPhantom.Clear();
 		Advertisement.ready = false;
+		Advertisement.result = ShowResult.Finished;
 		Screen.SetResolution(1920, 1080, false);
 		Random.InitState(1);
 		Scenes.Start();

@@ -1,5 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): there is no ad network here. An ad is never
-// ready and never showing unless a test's own call sets it; Show reports the ad as watched.
+// ready and never showing unless a test's own call sets it; Show reports the ad as watched, or
+// the result a test's own call sets.
 // Not Unity's code.
 namespace UnityEngine.Advertisements
 {
@@ -14,6 +15,8 @@ namespace UnityEngine.Advertisements
 	public static class Advertisement
 	{
 		internal static bool ready;
+
+		internal static ShowResult result = ShowResult.Finished;
 
 		public static bool isShowing { get; internal set; }
 
@@ -31,6 +34,6 @@ namespace UnityEngine.Advertisements
 
 		public static void Show() => Show(null, null);
 
-		public static void Show(string zoneId, ShowOptions options) => options?.resultCallback?.Invoke(ShowResult.Finished);
+		public static void Show(string zoneId, ShowOptions options) => options?.resultCallback?.Invoke(result);
 	}
 }
