@@ -18,7 +18,7 @@ public class DungeonStatas : MonoBehaviour
 
     void Awake()
     {
-        initializeOn = false;
+        InitializeOn = false;
     }
     void Start()
     {

@@ -193,7 +193,7 @@ public class DungeonUIScript : MonoBehaviour {
 		StopCoroutine ("FlashAnime");
 
 		lineL.transform.Translate (new Vector3 (-0.4f, 0.0f, 0.0f));
-		lineL.color = new Color (lineR.color.r, lineR.color.g, lineR.color.b - 1.0f, lineR.color.a);
+		lineL.color = new Color (lineL.color.r, lineL.color.g, lineL.color.b - 1.0f, lineL.color.a);
 		triangleL.transform.Translate (new Vector3 (-0.4f, 0.0f, 0.0f));
 		triangleL.color = new Color32 (255, 111, 0, 200);
 		wireL.transform.Translate (new Vector3 (-0.4f, 0.0f, 0.0f));

@@ -155,6 +155,8 @@ public class MenuPhantomViewList : MonoBehaviour {
 		// The copy used by the button guard must be refreshed after the shift.
 		UpdateUnEditTarget();
 		UpdatePhantomListView();
+		// The stats panel shows the companion that moved under the cursor.
+		GetComponent<MenuPhantomControllScript>().ClickPhantom(cursorPos);
 	}
 
 	void UpdateUnEditTarget(){

@@ -69,7 +69,6 @@ public class TitleButton : MonoBehaviour
 			if (ItemListData.Item[0, i].pointer.name == "白樺の木の枝" && clone.name == "None")
 			{
 				clone = (Phantom)ItemListData.Item[0, i].pointer;
-				clone.alreadyHave = true;
 			}
 
 			if (ItemListData.Item[0, i].pointer.name == PlayerStatas.TestHighPhantom)
@@ -77,6 +76,7 @@ public class TitleButton : MonoBehaviour
 				clone = (Phantom)ItemListData.Item[0, i].pointer;
 			}
 		}
+		clone.alreadyHave = true;
 		PlayerStatas.HavingPhantomAdd(clone);
 		// The equip slots point at list positions 0 to 5, so the six adds must stay in this order.
 		PlayerStatas.mainAsset.high = PlayerStatas.HavingPhantomGet()[0];
@@ -89,7 +89,6 @@ public class TitleButton : MonoBehaviour
 			if (ItemListData.Item[0, i].pointer.name == "ペンペン草" && clone.name == "None")
 			{
 				clone = (Phantom)ItemListData.Item[0, i].pointer;
-				clone.alreadyHave = true;
 			}
 
 			if (ItemListData.Item[0, i].pointer.name == PlayerStatas.TestMiddlePhantom)
@@ -97,6 +96,7 @@ public class TitleButton : MonoBehaviour
 				clone = (Phantom)ItemListData.Item[0, i].pointer;
 			}
 		}
+		clone.alreadyHave = true;
 		PlayerStatas.HavingPhantomAdd(clone);
 		PlayerStatas.mainAsset.middle = PlayerStatas.HavingPhantomGet()[1];
 		PlayerStatas.mainAsset.targetNumMiddle = 1;
@@ -107,7 +107,6 @@ public class TitleButton : MonoBehaviour
 			if (ItemListData.Item[0, i].pointer.name == "ビニール袋" && clone.name == "None")
 			{
 				clone = (Phantom)ItemListData.Item[0, i].pointer;
-				clone.alreadyHave = true;
 			}
 
 			if (ItemListData.Item[0, i].pointer.name == PlayerStatas.TestLowPhantom)
@@ -115,6 +114,7 @@ public class TitleButton : MonoBehaviour
 				clone = (Phantom)ItemListData.Item[0, i].pointer;
 			}
 		}
+		clone.alreadyHave = true;
 		PlayerStatas.HavingPhantomAdd(clone);
 		PlayerStatas.mainAsset.low = PlayerStatas.HavingPhantomGet()[2];
 		PlayerStatas.mainAsset.targetNumLow = 2;
