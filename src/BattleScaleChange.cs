@@ -19,19 +19,19 @@ public class BattleScaleChange : MonoBehaviour
 	{
 		// The viewport corner (1,1) in world units gives the visible half-width and half-height
 		// when the camera is centred on the origin.
-		Vector2 bendPoint = (Vector2)Camera.main.ViewportToWorldPoint(new Vector2(1, 1));
-		float incurvation = bendPoint.x / originScreenX;
+		Vector2 screenVector = (Vector2)Camera.main.ViewportToWorldPoint(new Vector2(1, 1));
+		float scaleX = screenVector.x / originScreenX;
 		// Capped at 1, so larger screens are never scaled up.
-		if(incurvation > 1){
-			incurvation = 1;
+		if(scaleX > 1){
+			scaleX = 1;
 		}
-		float cantilever = bendPoint.y / originScreenY;
-		if(cantilever > 1){
-			cantilever = 1;
+		float scaleY = screenVector.y / originScreenY;
+		if(scaleY > 1){
+			scaleY = 1;
 		}
 		// Each axis has its own factor, so the aspect ratio can change, e.g. a half-width of 6
 		// gives x 0.8.
-		Vector2 ratio = new Vector2(incurvation, cantilever);
+		Vector2 ratio = new Vector2(scaleX, scaleY);
 
 		backImage.transform.localScale = ratio;
 		canvasEnemy.transform.localScale = ratio;

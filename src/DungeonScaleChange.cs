@@ -16,15 +16,15 @@ public class DungeonScaleChange : MonoBehaviour {
 	void Awake () {
 		// World position of the top-right corner of the viewport, which gives the half-width and
 		// half-height of the visible area.
-		var zuzen = Camera.main.ViewportToWorldPoint (new Vector2 (1.0f, 1.0f));
-		float scaleVal1 = zuzen.x/originScreenX;
+		var screenVector = Camera.main.ViewportToWorldPoint (new Vector2 (1.0f, 1.0f));
+		float scaleX = screenVector.x/originScreenX;
 		// Each axis is scaled separately and capped at 1, so parts shrink on smaller displays but
 		// never grow. For example, a half-width of 6.0 gives 6.0/7.5 = 0.8.
-		if (scaleVal1 > 1.0f)scaleVal1 = 1.0f;
-		float scaleVal2 = zuzen.y/originScreenY;
-		if (scaleVal2 > 1.0f)scaleVal2 = 1.0f;
+		if (scaleX > 1.0f)scaleX = 1.0f;
+		float scaleY = screenVector.y/originScreenY;
+		if (scaleY > 1.0f)scaleY = 1.0f;
 		// Converting to a Vector2 sets the z scale of every part to 0.
-		Vector2 scaleVec = new Vector2 (scaleVal1, scaleVal2);
+		Vector2 scaleVec = new Vector2 (scaleX, scaleY);
 
 		backAndPlate.transform.localScale = scaleVec;
 		character.transform.localScale = scaleVec;

@@ -42,89 +42,89 @@ public partial class MenuAssetBControllScript : MonoBehaviour
         middleName.text = cloneAsset.middle.name;
         lowName.text = cloneAsset.low.name;
 
-        // f_A to f_C read the processed stats of each slot, f_D to f_F the raw item stats; the
-        // lambdas read cloneAsset at call time.
-        System.Func<ProcessData> f_A = () => {return cloneAsset.processHigh;};
-        System.Func<ProcessData> f_B = () => {return cloneAsset.processMiddle;};
-        System.Func<ProcessData> f_C = () => {return cloneAsset.processLow;};
+        // The process lambdas read the processed stats of each slot, the others the raw item stats;
+        // the lambdas read cloneAsset at call time.
+        System.Func<ProcessData> processHigh = () => {return cloneAsset.processHigh;};
+        System.Func<ProcessData> processMiddle = () => {return cloneAsset.processMiddle;};
+        System.Func<ProcessData> processLow = () => {return cloneAsset.processLow;};
 
-        System.Func<Phantom> f_D = () => {return cloneAsset.high;};
-        System.Func<Phantom> f_E = () => {return cloneAsset.middle;};
-        System.Func<Phantom> f_F = () => {return cloneAsset.low;};
+        System.Func<Phantom> high = () => {return cloneAsset.high;};
+        System.Func<Phantom> middle = () => {return cloneAsset.middle;};
+        System.Func<Phantom> low = () => {return cloneAsset.low;};
 
         #region 生パラメータの書式
         // Raw stats come from the item itself; the adjusted columns below come from the processed
         // data.
         if (SystemData.FlagInMenu_SelectingPhantom == "HighPhantom")
         {
-            rawLeftParams.text = f_D().fight 
+            rawLeftParams.text = high().fight 
             + "\n" 
-            + f_D().dream 
+            + high().dream 
             + "\n" 
-            + f_D().past;
+            + high().past;
 
-            rawRightParams.text = f_D().patience 
+            rawRightParams.text = high().patience 
             + "\n" 
-            + f_D().enlightenment 
+            + high().enlightenment 
             + "\n" 
-            + f_D().gravitation;
+            + high().gravitation;
 
-            rawSkillParam.text = f_D().skill;
+            rawSkillParam.text = high().skill;
             // The MP line is added only for a nonzero cost, so skills without a cost show no "mp
             // -0" line.
-            if (f_D().spendMP != 0)
+            if (high().spendMP != 0)
             {
-                rawSkillParam.text = f_D().skill + "\n<size=15>mp -" + f_D().spendMP + "</size>";
+                rawSkillParam.text = high().skill + "\n<size=15>mp -" + high().spendMP + "</size>";
             }
             else
             {
-                rawSkillParam.text = f_D().skill;
+                rawSkillParam.text = high().skill;
             }
         }
         if (SystemData.FlagInMenu_SelectingPhantom == "MiddlePhantom")
         {
-            rawLeftParams.text = f_E().fight 
+            rawLeftParams.text = middle().fight 
             + "\n" 
-            + f_E().dream 
+            + middle().dream 
             + "\n" 
-            + f_E().past;
+            + middle().past;
 
-            rawRightParams.text = f_E().patience 
+            rawRightParams.text = middle().patience 
             + "\n" 
-            + f_E().enlightenment 
+            + middle().enlightenment 
             + "\n" 
-            + f_E().gravitation;
+            + middle().gravitation;
 
-            if (f_E().spendMP != 0)
+            if (middle().spendMP != 0)
             {
-                rawSkillParam.text = f_E().skill + "\n<size=15>mp -" + f_E().spendMP + "</size>";
+                rawSkillParam.text = middle().skill + "\n<size=15>mp -" + middle().spendMP + "</size>";
             }
             else
             {
-                rawSkillParam.text = f_E().skill;
+                rawSkillParam.text = middle().skill;
             }
         }
         if (SystemData.FlagInMenu_SelectingPhantom == "LowPhantom")
         {
-            rawLeftParams.text = f_F().fight 
+            rawLeftParams.text = low().fight 
             + "\n" 
-            + f_F().dream 
+            + low().dream 
             + "\n" 
-            + f_F().past;
+            + low().past;
 
-            rawRightParams.text = f_F().patience 
+            rawRightParams.text = low().patience 
             + "\n" 
-            + f_F().enlightenment 
+            + low().enlightenment 
             + "\n" 
-            + f_F().gravitation;
+            + low().gravitation;
 
-            if (f_F().spendMP != 0)
+            if (low().spendMP != 0)
             {
-                rawSkillParam.text = f_F().skill + "\n<size=15>mp -" + f_F().spendMP + "</size>";
+                rawSkillParam.text = low().skill + "\n<size=15>mp -" + low().spendMP + "</size>";
             }
             else
             {
-                rawSkillParam.text = f_F().skill;
+                rawSkillParam.text = low().skill;
             }
         }
         #endregion
@@ -138,24 +138,24 @@ public partial class MenuAssetBControllScript : MonoBehaviour
         if (SystemData.FlagInMenu_SelectingPhantom == "HighPhantom")
         {
             leftParams.text = 
-            f_A().fight 
+            processHigh().fight 
             + "\n" 
-            + f_A().dream 
+            + processHigh().dream 
             + "\n" 
-            + f_A().past;
+            + processHigh().past;
 
             rightParams.text = 
-            f_A().patience 
+            processHigh().patience 
             + "\n" 
-            + f_A().enlightenment 
+            + processHigh().enlightenment 
             + "\n" 
-            + f_A().gravitation;
+            + processHigh().gravitation;
             
-            skillParam.text = f_D().skill;
-            if (f_D().spendMP != 0)
+            skillParam.text = high().skill;
+            if (high().spendMP != 0)
             {
                 keishou = skillParam.text;
-                skillParam.text = keishou + "\n<size=15>mp -" + f_D().spendMP + "</size>";
+                skillParam.text = keishou + "\n<size=15>mp -" + high().spendMP + "</size>";
             }
         }
         // MidllePhantomが有効なチップなら
@@ -164,54 +164,54 @@ public partial class MenuAssetBControllScript : MonoBehaviour
             color_open = "<color>";
             // Yellow (#ff9) marks a stat where the processed value is lower than the item's raw
             // value; equal or higher stays default.
-            if (f_B().fight < f_E().fight)
+            if (processMiddle().fight < middle().fight)
             {
                 color_open = "<color=#ff9>";
             }
-            leftParams.text = color_open + f_B().fight + "</color>\n";
+            leftParams.text = color_open + processMiddle().fight + "</color>\n";
             
             color_open = "<color>";
-            if (f_B().dream < f_E().dream)
+            if (processMiddle().dream < middle().dream)
             {
                 color_open = "<color=#ff9>";
             }
             keishou = leftParams.text;
-            leftParams.text = keishou + color_open + f_B().dream + "</color>\n";
+            leftParams.text = keishou + color_open + processMiddle().dream + "</color>\n";
 
             color_open = "<color>";
-            if (f_B().past < f_E().past)
+            if (processMiddle().past < middle().past)
             {
                 color_open = "<color=#ff9>";
             }
             keishou = leftParams.text;
-            leftParams.text = keishou + color_open + f_B().past + "</color>";
+            leftParams.text = keishou + color_open + processMiddle().past + "</color>";
 
             color_open = "<color>";
-            if (f_B().patience < f_E().patience)
+            if (processMiddle().patience < middle().patience)
             {
                 color_open = "<color=#ff9>";
             }
-            rightParams.text = color_open + f_B().patience + "</color>\n";
+            rightParams.text = color_open + processMiddle().patience + "</color>\n";
 
             color_open = "<color>";
-            if (f_B().enlightenment < f_E().enlightenment)
-            {
-                color_open = "<color=#ff9>";
-            }
-            keishou = rightParams.text;
-            rightParams.text = keishou + color_open + f_B().enlightenment + "</color>\n";
-
-            color_open = "<color>";
-            if (f_B().gravitation < f_E().gravitation)
+            if (processMiddle().enlightenment < middle().enlightenment)
             {
                 color_open = "<color=#ff9>";
             }
             keishou = rightParams.text;
-            rightParams.text = keishou + color_open + f_B().gravitation + "</color>";
+            rightParams.text = keishou + color_open + processMiddle().enlightenment + "</color>\n";
+
+            color_open = "<color>";
+            if (processMiddle().gravitation < middle().gravitation)
+            {
+                color_open = "<color=#ff9>";
+            }
+            keishou = rightParams.text;
+            rightParams.text = keishou + color_open + processMiddle().gravitation + "</color>";
             
             // Only the Middle and Low branches skip the MP line on the adjusted skill text; the
             // raw skill text above carries it.
-            skillParam.text = f_E().skill;
+            skillParam.text = middle().skill;
         }
 
         // LowPhantomが有効なチップなら
@@ -220,94 +220,94 @@ public partial class MenuAssetBControllScript : MonoBehaviour
             color_open = "<color>";
             // Low uses yellow like Middle, but switches to pink (#fbb) when the same stat is
             // nonzero in both the Middle and High processed data.
-            if (f_C().fight < f_F().fight)
+            if (processLow().fight < low().fight)
             {
                 color_open = "<color=#ff9>";
-                if (f_B().fight != 0)
+                if (processMiddle().fight != 0)
                 {
-                    if (f_A().fight != 0)
+                    if (processHigh().fight != 0)
                     {
                         color_open = "<color=#fbb>";
                     }
                 }
             }
-            leftParams.text = color_open + f_C().fight + "</color>\n";
+            leftParams.text = color_open + processLow().fight + "</color>\n";
             
             color_open = "<color>";
-            if (f_C().dream < f_F().dream)
+            if (processLow().dream < low().dream)
             {
                 color_open = "<color=#ff9>";
-                if (f_B().dream != 0)
+                if (processMiddle().dream != 0)
                 {
-                    if (f_A().dream != 0)
+                    if (processHigh().dream != 0)
                     {
                         color_open = "<color=#fbb>";
                     }
                 }
             }
             keishou = leftParams.text;
-            leftParams.text = keishou + color_open + f_C().dream + "</color>\n";
+            leftParams.text = keishou + color_open + processLow().dream + "</color>\n";
 
             color_open = "<color>";
-            if (f_C().past < f_F().past)
+            if (processLow().past < low().past)
             {
                 color_open = "<color=#ff9>";
-                if (f_B().past != 0)
+                if (processMiddle().past != 0)
                 {
-                    if (f_A().past != 0)
+                    if (processHigh().past != 0)
                     {
                         color_open = "<color=#fbb>";
                     }
                 }
             }
             keishou = leftParams.text;
-            leftParams.text = keishou + color_open + f_C().past + "</color>";
+            leftParams.text = keishou + color_open + processLow().past + "</color>";
 
             color_open = "<color>";
-            if (f_C().patience < f_F().patience)
+            if (processLow().patience < low().patience)
             {
                 color_open = "<color=#ff9>";
-                if (f_B().patience != 0)
+                if (processMiddle().patience != 0)
                 {
-                    if (f_A().patience != 0)
+                    if (processHigh().patience != 0)
                     {
                         color_open = "<color=#fbb>";
                     }
                 }
             }
-            rightParams.text = color_open + f_C().patience + "</color>\n";
+            rightParams.text = color_open + processLow().patience + "</color>\n";
 
             color_open = "<color>";
-            if (f_C().enlightenment < f_F().enlightenment)
+            if (processLow().enlightenment < low().enlightenment)
             {
                 color_open = "<color=#ff9>";
-                if (f_B().enlightenment != 0)
+                if (processMiddle().enlightenment != 0)
                 {
-                    if (f_A().enlightenment != 0)
-                    {
-                        color_open = "<color=#fbb>";
-                    }
-                }
-            }
-            keishou = rightParams.text;
-            rightParams.text = keishou + color_open + f_C().enlightenment + "</color>\n";
-
-            color_open = "<color>";
-            if (f_C().gravitation < f_F().gravitation)
-            {
-                color_open = "<color=#ff9>";
-                if (f_B().gravitation != 0)
-                {
-                    if (f_A().gravitation != 0)
+                    if (processHigh().enlightenment != 0)
                     {
                         color_open = "<color=#fbb>";
                     }
                 }
             }
             keishou = rightParams.text;
-            rightParams.text = keishou + color_open + f_C().gravitation + "</color>";
+            rightParams.text = keishou + color_open + processLow().enlightenment + "</color>\n";
 
-            skillParam.text = f_F().skill;   
+            color_open = "<color>";
+            if (processLow().gravitation < low().gravitation)
+            {
+                color_open = "<color=#ff9>";
+                if (processMiddle().gravitation != 0)
+                {
+                    if (processHigh().gravitation != 0)
+                    {
+                        color_open = "<color=#fbb>";
+                    }
+                }
+            }
+            keishou = rightParams.text;
+            rightParams.text = keishou + color_open + processLow().gravitation + "</color>";
+
+            skillParam.text = low().skill;   
         }
     }
 }

@@ -47,9 +47,9 @@ public class MenuAssetCControllScript : MonoBehaviour
             cloneAsset = PlayerStatas.subAsset;
         }
 
-        System.Func<Phantom> f_A = () => {return cloneAsset.high;};
-        System.Func<Phantom> f_B = () => {return cloneAsset.middle;};
-        System.Func<Phantom> f_C = () => {return cloneAsset.low;};
+        System.Func<Phantom> high = () => {return cloneAsset.high;};
+        System.Func<Phantom> middle = () => {return cloneAsset.middle;};
+        System.Func<Phantom> low = () => {return cloneAsset.low;};
 
         #region 生パラメータの書式
 
@@ -57,87 +57,87 @@ public class MenuAssetCControllScript : MonoBehaviour
         if (SystemData.FlagInMenu_SelectingPhantom == "HighPhantom")
         {
             // An item named "None" counts as an empty slot and shows no stats.
-            if (f_A().name == "None")
+            if (high().name == "None")
             {
                 return;
             }
-            rawLeftParams.text = f_A().fight 
+            rawLeftParams.text = high().fight 
             + "\n" 
-            + f_A().dream 
+            + high().dream 
             + "\n" 
-            + f_A().past;
+            + high().past;
 
-            rawRightParams.text = f_A().patience 
+            rawRightParams.text = high().patience 
             + "\n" 
-            + f_A().enlightenment 
+            + high().enlightenment 
             + "\n" 
-            + f_A().gravitation;
+            + high().gravitation;
 
-            if (f_A().spendMP == 0)
+            if (high().spendMP == 0)
             {
-                rawSkillParam.text = f_A().skill;
+                rawSkillParam.text = high().skill;
             }
             else
             {
-                rawSkillParam.text = f_A().skill + "\n<size=15>mp -" + f_A().spendMP + "</size>";
+                rawSkillParam.text = high().skill + "\n<size=15>mp -" + high().spendMP + "</size>";
             }
         }
 
         // 生パラメータ(MiddlePhantom)
         if (SystemData.FlagInMenu_SelectingPhantom == "MiddlePhantom")
         {
-            if (f_B().name == "None")
+            if (middle().name == "None")
             {
                 return;
             }
-            rawLeftParams.text = f_B().fight 
+            rawLeftParams.text = middle().fight 
             + "\n" 
-            + f_B().dream 
+            + middle().dream 
             + "\n" 
-            + f_B().past;
+            + middle().past;
 
-            rawRightParams.text = f_B().patience 
+            rawRightParams.text = middle().patience 
             + "\n" 
-            + f_B().enlightenment 
+            + middle().enlightenment 
             + "\n" 
-            + f_B().gravitation;
+            + middle().gravitation;
 
-            if (f_B().spendMP == 0)
+            if (middle().spendMP == 0)
             {
-                rawSkillParam.text = f_B().skill;
+                rawSkillParam.text = middle().skill;
             }
             else
             {
-                rawSkillParam.text = f_B().skill + "\n<size=15>mp -" + f_B().spendMP + "</size>";
+                rawSkillParam.text = middle().skill + "\n<size=15>mp -" + middle().spendMP + "</size>";
             }
         }
 
         // 生パラメータ(LowPhantom)
         if (SystemData.FlagInMenu_SelectingPhantom == "LowPhantom")
         {
-            if (f_C().name == "None")
+            if (low().name == "None")
             {
                 return;
             }
-            rawLeftParams.text = f_C().fight 
+            rawLeftParams.text = low().fight 
             + "\n" 
-            + f_C().dream 
+            + low().dream 
             + "\n" 
-            + f_C().past;
+            + low().past;
 
-            rawRightParams.text = f_C().patience 
+            rawRightParams.text = low().patience 
             + "\n" 
-            + f_C().enlightenment 
+            + low().enlightenment 
             + "\n" 
-            + f_C().gravitation;
+            + low().gravitation;
 
-            if (f_C().spendMP == 0)
+            if (low().spendMP == 0)
             {
-                rawSkillParam.text = f_C().skill;
+                rawSkillParam.text = low().skill;
             }
             else
             {
-                rawSkillParam.text = f_C().skill + "\n<size=15>mp -" + f_C().spendMP + "</size>";
+                rawSkillParam.text = low().skill + "\n<size=15>mp -" + low().spendMP + "</size>";
             }
         }
 

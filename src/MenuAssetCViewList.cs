@@ -214,7 +214,7 @@ public class MenuAssetCViewList : MonoBehaviour
         }
 
         // All six slot indices of both loadouts; any row matching one gets the equipped mark.
-        int[] a = new int[] {PlayerStatas.mainAsset.targetNumHigh, PlayerStatas.mainAsset.targetNumMiddle, PlayerStatas.mainAsset.targetNumLow, PlayerStatas.subAsset.targetNumHigh, PlayerStatas.subAsset.targetNumMiddle, PlayerStatas.subAsset.targetNumLow};
+        int[] equipTargets = new int[] {PlayerStatas.mainAsset.targetNumHigh, PlayerStatas.mainAsset.targetNumMiddle, PlayerStatas.mainAsset.targetNumLow, PlayerStatas.subAsset.targetNumHigh, PlayerStatas.subAsset.targetNumMiddle, PlayerStatas.subAsset.targetNumLow};
         // すべてのリストと装備マークを明るくする
         foreach (Text t in phantomTexts)
         {
@@ -230,7 +230,7 @@ public class MenuAssetCViewList : MonoBehaviour
         for (int i = 0; i < 10; i++)
         {
             int keisan = i + (page - 1) * 10;
-            foreach (int v in a)
+            foreach (int v in equipTargets)
             {
                 if (keisan == v)
                 {
@@ -243,7 +243,7 @@ public class MenuAssetCViewList : MonoBehaviour
         for (int i = 0; i < 10; i++)
         {
             int keisan = i + (page - 1) * 10;
-            foreach (int v in a)
+            foreach (int v in equipTargets)
             {
                 // Rows equipped elsewhere are dimmed; the row this slot holds stays bright.
                 if (keisan == v && editTarget != v) 

@@ -29,14 +29,14 @@ public class MenuItemControllScript : MonoBehaviour {
         int page = GetComponent<MenuItemViewList>().Page;
         // Absolute item index is the cursor slot plus ten per earlier page: page 2, slot 3 gives
         // 13.
-        int aa = GetComponent<MenuItemViewList>().CursorPos + (page - 1)* 10;
-        print("あれええ" + PlayerStatas.HavingItemCount() + aa);
+        int itemNum = GetComponent<MenuItemViewList>().CursorPos + (page - 1)* 10;
+        print("あれええ" + PlayerStatas.HavingItemCount() + itemNum);
 		// An empty slot or an empty inventory clears the comment, so the list indexing below never
 		// goes out of range.
-		if(PlayerStatas.HavingItemCount() <= aa || PlayerStatas.HavingItemCount() == 0){
+		if(PlayerStatas.HavingItemCount() <= itemNum || PlayerStatas.HavingItemCount() == 0){
 			comment.text = string.Empty;
-		}else if(PlayerStatas.HavingItemCount() > aa){
-			comment.text = PlayerStatas.HavingItemGet()[aa].comment;
+		}else if(PlayerStatas.HavingItemCount() > itemNum){
+			comment.text = PlayerStatas.HavingItemGet()[itemNum].comment;
 		}
 	}
 

@@ -64,7 +64,7 @@ public class MenuPhantomViewList : MonoBehaviour {
 			}
 		}
 		//装備中はいろを教える
-		int[] aa = new int[]{PlayerStatas.mainAsset.targetNumHigh,PlayerStatas.mainAsset.targetNumMiddle,PlayerStatas.mainAsset.targetNumLow,
+		int[] equipTargets = new int[]{PlayerStatas.mainAsset.targetNumHigh,PlayerStatas.mainAsset.targetNumMiddle,PlayerStatas.mainAsset.targetNumLow,
 							PlayerStatas.subAsset.targetNumHigh,PlayerStatas.subAsset.targetNumMiddle,PlayerStatas.subAsset.targetNumLow};
 		foreach(Text ph in phantomTexts){
 			ph.color = Color.white;
@@ -76,7 +76,7 @@ public class MenuPhantomViewList : MonoBehaviour {
 		// A list index that matches any of the six targets shows its equip label.
 		for(int p=0;p<10;p++){
 			int realNum = p + (page - 1)*10;
-			foreach(int q in aa){
+			foreach(int q in equipTargets){
 				if(realNum == q){
 					equipTexts[p].enabled = true;
 				}
@@ -84,7 +84,7 @@ public class MenuPhantomViewList : MonoBehaviour {
 		}
 		for(int i=0;i<10;i++){
 			int realNum = i + (page - 1)*10;
-			foreach(int j in aa){
+			foreach(int j in equipTargets){
 				if(realNum == j){
 					phantomTexts[i].color = new Color(0.7f,0.7f,0.7f,1);
 					equipTexts[i].color = new Color(0.7f,0.7f,0.7f,1);

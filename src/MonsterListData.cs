@@ -17,11 +17,11 @@ public class HavingThing
 		percent = -10.0f;
 	}
 
-	public HavingThing(string st1, string st2, float fl)
+	public HavingThing(string macroType, string name, float percent)
 	{
-		macroType = st1;
-		name = st2;
-		percent = fl;
+		this.macroType = macroType;
+		this.name = name;
+		this.percent = percent;
 	}
 }
 

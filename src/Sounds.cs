@@ -26,9 +26,9 @@ public class Sounds : MonoBehaviour
     public AudioClip error;
     static AudioSource errorAudio;
     public AudioClip equip;
-    static AudioSource equipEAudio;
+    static AudioSource equipAudio;
     public AudioClip equip2;
-    static AudioSource equip2EAudio;
+    static AudioSource equip2Audio;
     public AudioClip menu;
     static AudioSource menuAudio;
     public AudioClip juel;
@@ -123,15 +123,15 @@ public class Sounds : MonoBehaviour
         errorAudio.loop = false;
         errorAudio.volume = 0.6f;
 
-        equipEAudio = gameObject.AddComponent<AudioSource>();
-        equipEAudio.clip = equip;
-        equipEAudio.loop = false;
-        equipEAudio.volume = 0.5f;
+        equipAudio = gameObject.AddComponent<AudioSource>();
+        equipAudio.clip = equip;
+        equipAudio.loop = false;
+        equipAudio.volume = 0.5f;
 
-        equip2EAudio = gameObject.AddComponent<AudioSource>();
-        equip2EAudio.clip = equip2;
-        equip2EAudio.loop = false;
-        equip2EAudio.volume = 0.5f;
+        equip2Audio = gameObject.AddComponent<AudioSource>();
+        equip2Audio.clip = equip2;
+        equip2Audio.loop = false;
+        equip2Audio.volume = 0.5f;
 
         menuAudio = gameObject.AddComponent<AudioSource>();
         menuAudio.clip = menu;
@@ -305,12 +305,12 @@ public class Sounds : MonoBehaviour
 
     public static void SEequip()
     {
-        equipEAudio.Play();
+        equipAudio.Play();
     }
 
     public static void SEequip2()
     {
-        equip2EAudio.Play();
+        equip2Audio.Play();
     }
 
     public static void SEcancelA()
