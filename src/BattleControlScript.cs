@@ -42,7 +42,6 @@ public class BattleControlScript : MonoBehaviour
 
 	public Image monster;
 	public Image monsterMask;
-	private string selectingCommand;
 	public bool animationOn{
 		get;set;
 	}
@@ -179,7 +178,7 @@ public class BattleControlScript : MonoBehaviour
 			// example, fight 10 and patience 20 give a range of 8.33 to 12.
 			float minD = fight*fight/2/((patience/4f)+(patience/20));
 			float maxD = fight*fight/2/((patience/4f));
-			damage = (int)Random.Range((float)minD,(float)maxD+2);
+			damage = (int)Random.Range(minD,maxD+2);
 			// A "斬る" hit always does at least 1 damage.
 			if(damage<=0){damage = 1;}
 		}else if(selectAsset.high.skill == "魔矢"){
@@ -189,7 +188,7 @@ public class BattleControlScript : MonoBehaviour
 			print("nn");
 			float minD = dream*dream/2/((enlightenment/4f)+(enlightenment/20));
 			float maxD = dream*dream/2/((enlightenment/4f));
-			damage = (int)Random.Range((float)minD,(float)maxD+3);
+			damage = (int)Random.Range(minD,maxD+3);
 			// Adds a flat 50 on top of the rolled range, so "魔矢" never does less than 50 plus the
 			// rolled minimum.
 			damage += 50;
@@ -230,7 +229,7 @@ public class BattleControlScript : MonoBehaviour
 		if(patience == 0.0f){patience = 1;}
 		float minD = fight*fight/2/((patience/4f)+(patience/20));
 		float maxD = fight*fight/2/((patience/4f));
-		damageToHero = (int)Random.Range((float)minD,(float)maxD+3);
+		damageToHero = (int)Random.Range(minD,maxD+3);
 		// Only a negative roll is raised to 1, so a hit of 0 can still land.
 		if(damageToHero <0){damageToHero = 1;}
 

@@ -154,8 +154,8 @@ public class BattleInBattleAnimation : MonoBehaviour
 		monsterMask.GetComponentsInChildren<Image>()[1].color = new Color(0.9f, 0.9f, 0.9f, 1f);
 		// Position and scale are saved so they can be restored after the 0.4 plus 0.1 second
 		// charge.
-		Vector2 defaultPosition = (Vector2)monster.transform.position;
-		Vector2 defaultScale = (Vector2)monster.transform.localScale;
+		Vector2 defaultPosition = monster.transform.position;
+		Vector2 defaultScale = monster.transform.localScale;
 
 		monster.transform.localScale = new Vector2(monster.transform.localScale.x + 0.4f, monster.transform.localScale.y + 0.4f);
 		monsterMask.transform.localScale = new Vector2(monsterMask.transform.localScale.x + 0.6f, monsterMask.transform.localScale.y + 0.6f);

@@ -19,7 +19,7 @@ public class BattleScaleChange : MonoBehaviour
 	{
 		// The viewport corner (1,1) in world units gives the visible half-width and half-height
 		// when the camera is centred on the origin.
-		Vector2 screenVector = (Vector2)Camera.main.ViewportToWorldPoint(new Vector2(1, 1));
+		Vector2 screenVector = Camera.main.ViewportToWorldPoint(new Vector2(1, 1));
 		float scaleX = screenVector.x / originScreenX;
 		// Capped at 1, so larger screens are never scaled up.
 		if(scaleX > 1){

@@ -95,42 +95,42 @@ public class DungeonSomeEvents : MonoBehaviour {
 				// was given this time.
 				if (thisData.alreadyHave == false) {
 					print ("ここ来とるか？");
-					PlayerStatas.HavingPhantomAdd (thisData as Phantom);
+					PlayerStatas.HavingPhantomAdd (thisData);
 					thisData.alreadyHave = true;
 					fullItemGetCheck =true;
 				}
 			}else if(thisData.name == "ペンペン草"){
 				if(thisData.alreadyHave == false){
 					print ("ここ来とるか？2");
-					PlayerStatas.HavingPhantomAdd(thisData as Phantom);
+					PlayerStatas.HavingPhantomAdd(thisData);
 					thisData.alreadyHave = true;
 					fullItemGetCheck =true;
 				}
 			}else if(thisData.name == "ビニール袋"){
 				if(thisData.alreadyHave == false){
 					print ("ここ来とるか？3");
-					PlayerStatas.HavingPhantomAdd(thisData as Phantom);
+					PlayerStatas.HavingPhantomAdd(thisData);
 					thisData.alreadyHave = true;
 					fullItemGetCheck =true;
 				}
 			}else if(thisData.name == "カラスの羽"){
 				if(thisData.alreadyHave == false){
 					print ("ここ来とるか？4");
-					PlayerStatas.HavingPhantomAdd(thisData as Phantom);
+					PlayerStatas.HavingPhantomAdd(thisData);
 					thisData.alreadyHave = true;
 					fullItemGetCheck =true;
 				}
 			}else if(thisData.name == "ＢＢ弾"){
 				if(thisData.alreadyHave == false){
 					print ("ここ来とるか？5");
-					PlayerStatas.HavingPhantomAdd(thisData as Phantom);
+					PlayerStatas.HavingPhantomAdd(thisData);
 					thisData.alreadyHave = true;
 					fullItemGetCheck =true;
 				}
 			}else if(thisData.name == "ブリーフ"){
 				if (thisData.alreadyHave == false) {
 					print ("ここ来とるか？6");
-					PlayerStatas.HavingPhantomAdd(thisData as Phantom);
+					PlayerStatas.HavingPhantomAdd(thisData);
 					thisData.alreadyHave = true;
 					fullItemGetCheck =true;
 				}

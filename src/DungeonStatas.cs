@@ -3,10 +3,6 @@ using UnityEngine.UI;
 
 public class DungeonStatas : MonoBehaviour
 {
-    private static bool initializeOn;
-    private static int distanceBoss;
-    private static int currentPos;
-
     /// <summary>
     /// Static, so the values persist across scene loads while the game runs.
     /// </summary>

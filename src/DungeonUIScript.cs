@@ -180,9 +180,9 @@ public class DungeonUIScript : MonoBehaviour {
 		}
 		// Both sides are reset to the color captured in Awake, because FlashAnime may have stopped
 		// halfway through a fade.
-		triangleR.color = new Color32 (reColorTriangle.r, reColorTriangle.g, reColorTriangle.b, (byte)reColorTriangle.a);
+		triangleR.color = new Color32 (reColorTriangle.r, reColorTriangle.g, reColorTriangle.b, reColorTriangle.a);
 		wireR.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
-		triangleL.color = new Color32 (reColorTriangle.r, reColorTriangle.g, reColorTriangle.b, (byte)reColorTriangle.a);
+		triangleL.color = new Color32 (reColorTriangle.r, reColorTriangle.g, reColorTriangle.b, reColorTriangle.a);
 		wireL.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 
 		StartCoroutine ("FlashAnime");
@@ -209,9 +209,9 @@ public class DungeonUIScript : MonoBehaviour {
 
 			yield return new WaitForSeconds (0.02f);
 		}
-		triangleR.color = new Color32 (reColorTriangle.r, reColorTriangle.g, reColorTriangle.b, (byte)reColorTriangle.a);
+		triangleR.color = new Color32 (reColorTriangle.r, reColorTriangle.g, reColorTriangle.b, reColorTriangle.a);
 		wireR.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
-		triangleL.color = new Color32 (reColorTriangle.r, reColorTriangle.g, reColorTriangle.b, (byte)reColorTriangle.a);
+		triangleL.color = new Color32 (reColorTriangle.r, reColorTriangle.g, reColorTriangle.b, reColorTriangle.a);
 		wireL.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 
 		StartCoroutine ("FlashAnime");

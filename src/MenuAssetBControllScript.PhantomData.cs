@@ -132,7 +132,6 @@ public partial class MenuAssetBControllScript : MonoBehaviour
         // A bare "<color>" tag keeps the default text colour while keeping every value wrapped in
         // a matching tag pair.
         string color_open = "<color>";
-        string keishou;
         // The High slot is never coloured: its processed values are shown plain with no
         // comparison.
         if (SystemData.FlagInMenu_SelectingPhantom == "HighPhantom")
@@ -154,8 +153,7 @@ public partial class MenuAssetBControllScript : MonoBehaviour
             skillParam.text = high().skill;
             if (high().spendMP != 0)
             {
-                keishou = skillParam.text;
-                skillParam.text = keishou + "\n<size=15>mp -" + high().spendMP + "</size>";
+                skillParam.text += "\n<size=15>mp -" + high().spendMP + "</size>";
             }
         }
         // MidllePhantomが有効なチップなら
@@ -175,16 +173,14 @@ public partial class MenuAssetBControllScript : MonoBehaviour
             {
                 color_open = "<color=#ff9>";
             }
-            keishou = leftParams.text;
-            leftParams.text = keishou + color_open + processMiddle().dream + "</color>\n";
+            leftParams.text += color_open + processMiddle().dream + "</color>\n";
 
             color_open = "<color>";
             if (processMiddle().past < middle().past)
             {
                 color_open = "<color=#ff9>";
             }
-            keishou = leftParams.text;
-            leftParams.text = keishou + color_open + processMiddle().past + "</color>";
+            leftParams.text += color_open + processMiddle().past + "</color>";
 
             color_open = "<color>";
             if (processMiddle().patience < middle().patience)
@@ -198,16 +194,14 @@ public partial class MenuAssetBControllScript : MonoBehaviour
             {
                 color_open = "<color=#ff9>";
             }
-            keishou = rightParams.text;
-            rightParams.text = keishou + color_open + processMiddle().enlightenment + "</color>\n";
+            rightParams.text += color_open + processMiddle().enlightenment + "</color>\n";
 
             color_open = "<color>";
             if (processMiddle().gravitation < middle().gravitation)
             {
                 color_open = "<color=#ff9>";
             }
-            keishou = rightParams.text;
-            rightParams.text = keishou + color_open + processMiddle().gravitation + "</color>";
+            rightParams.text += color_open + processMiddle().gravitation + "</color>";
             
             // Only the Middle and Low branches skip the MP line on the adjusted skill text; the
             // raw skill text above carries it.
@@ -245,8 +239,7 @@ public partial class MenuAssetBControllScript : MonoBehaviour
                     }
                 }
             }
-            keishou = leftParams.text;
-            leftParams.text = keishou + color_open + processLow().dream + "</color>\n";
+            leftParams.text += color_open + processLow().dream + "</color>\n";
 
             color_open = "<color>";
             if (processLow().past < low().past)
@@ -260,8 +253,7 @@ public partial class MenuAssetBControllScript : MonoBehaviour
                     }
                 }
             }
-            keishou = leftParams.text;
-            leftParams.text = keishou + color_open + processLow().past + "</color>";
+            leftParams.text += color_open + processLow().past + "</color>";
 
             color_open = "<color>";
             if (processLow().patience < low().patience)
@@ -289,8 +281,7 @@ public partial class MenuAssetBControllScript : MonoBehaviour
                     }
                 }
             }
-            keishou = rightParams.text;
-            rightParams.text = keishou + color_open + processLow().enlightenment + "</color>\n";
+            rightParams.text += color_open + processLow().enlightenment + "</color>\n";
 
             color_open = "<color>";
             if (processLow().gravitation < low().gravitation)
@@ -304,8 +295,7 @@ public partial class MenuAssetBControllScript : MonoBehaviour
                     }
                 }
             }
-            keishou = rightParams.text;
-            rightParams.text = keishou + color_open + processLow().gravitation + "</color>";
+            rightParams.text += color_open + processLow().gravitation + "</color>";
 
             skillParam.text = low().skill;   
         }

@@ -41,8 +41,6 @@ public partial class MenuAssetBPhantomView : MonoBehaviour
             t.color = darkColor;
         }
 
-        // Read but never used further.
-        Color color = highPhantomImage.color;
         highPhantomImage.enabled = false;
         middlePhantomImage.enabled = false;
         lowPhantomImage.enabled = false;

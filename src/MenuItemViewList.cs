@@ -66,7 +66,6 @@ public class MenuItemViewList : MonoBehaviour {
 		}
 		selectCursor[num].enabled = true;
 
-		int realNum = cursorPos + (page - 1)*10;
 		mainCtl.UpDateTopInfomation();
 	}
 

@@ -183,7 +183,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        mainAsset.processMiddle.fight = (int)mainAsset.middle.fight / n;
+        mainAsset.processMiddle.fight = mainAsset.middle.fight / n;
         n = 1;
 
 
@@ -192,7 +192,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        mainAsset.processMiddle.dream = (int)mainAsset.middle.dream / n;
+        mainAsset.processMiddle.dream = mainAsset.middle.dream / n;
         n = 1;
 
         //安寧の
@@ -200,7 +200,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        mainAsset.processMiddle.past = (int)mainAsset.middle.past / n;
+        mainAsset.processMiddle.past = mainAsset.middle.past / n;
         n = 1;
 
 
@@ -209,7 +209,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        mainAsset.processMiddle.patience = (int)mainAsset.middle.patience / n;
+        mainAsset.processMiddle.patience = mainAsset.middle.patience / n;
         n = 1;
 
         //　どうしようもなさの
@@ -217,7 +217,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        mainAsset.processMiddle.enlightenment = (int)mainAsset.middle.enlightenment / n;
+        mainAsset.processMiddle.enlightenment = mainAsset.middle.enlightenment / n;
         n = 1;
 
 
@@ -227,7 +227,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        mainAsset.processMiddle.gravitation = (int)mainAsset.middle.gravitation / n;
+        mainAsset.processMiddle.gravitation = mainAsset.middle.gravitation / n;
         n = 1;
 
 
@@ -255,7 +255,7 @@ public class PlayerStatas : MonoBehaviour
             }
         }
 
-        mainAsset.processLow.fight = (int)mainAsset.low.fight / n;
+        mainAsset.processLow.fight = mainAsset.low.fight / n;
         n = 1;
 
         //　現実の
@@ -271,7 +271,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        mainAsset.processLow.dream = (int)mainAsset.low.dream / n;
+        mainAsset.processLow.dream = mainAsset.low.dream / n;
         n = 1;
 
         //安寧の
@@ -287,7 +287,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        mainAsset.processLow.past = (int)mainAsset.low.past / n;
+        mainAsset.processLow.past = mainAsset.low.past / n;
         n = 1;
 
 
@@ -304,7 +304,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        mainAsset.processLow.patience = (int)mainAsset.low.patience / n;
+        mainAsset.processLow.patience = mainAsset.low.patience / n;
         n = 1;
 
 
@@ -321,7 +321,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        mainAsset.processLow.enlightenment = (int)mainAsset.low.enlightenment / n;
+        mainAsset.processLow.enlightenment = mainAsset.low.enlightenment / n;
         n = 1;
 
         //　途切れぬ意志の
@@ -337,7 +337,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        mainAsset.processLow.gravitation = (int)mainAsset.low.gravitation / n;
+        mainAsset.processLow.gravitation = mainAsset.low.gravitation / n;
         n = 1;
 
         System.Func<ProcessData> pmlow = () =>
@@ -381,7 +381,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        subAsset.processMiddle.fight = (int)subAsset.middle.fight / n;
+        subAsset.processMiddle.fight = subAsset.middle.fight / n;
         print(subAsset.processMiddle.fight);
         n = 1;
 
@@ -391,7 +391,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        subAsset.processMiddle.dream = (int)subAsset.middle.dream / n;
+        subAsset.processMiddle.dream = subAsset.middle.dream / n;
         n = 1;
 
         //安寧の
@@ -399,7 +399,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        subAsset.processMiddle.past = (int)subAsset.middle.past / n;
+        subAsset.processMiddle.past = subAsset.middle.past / n;
         n = 1;
 
 
@@ -408,7 +408,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        subAsset.processMiddle.patience = (int)subAsset.middle.patience / n;
+        subAsset.processMiddle.patience = subAsset.middle.patience / n;
         n = 1;
 
         //　どうしようもなさの
@@ -416,7 +416,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        subAsset.processMiddle.enlightenment = (int)subAsset.middle.enlightenment / n;
+        subAsset.processMiddle.enlightenment = subAsset.middle.enlightenment / n;
         n = 1;
 
 
@@ -426,7 +426,7 @@ public class PlayerStatas : MonoBehaviour
         {
             n = 2;
         }
-        subAsset.processMiddle.gravitation = (int)subAsset.middle.gravitation / n;
+        subAsset.processMiddle.gravitation = subAsset.middle.gravitation / n;
         n = 1;
 
 
@@ -454,7 +454,7 @@ public class PlayerStatas : MonoBehaviour
             }
         }
 
-        subAsset.processLow.fight = (int)subAsset.low.fight / n;
+        subAsset.processLow.fight = subAsset.low.fight / n;
         print(subAsset.processLow.fight);
         n = 1;
 
@@ -471,7 +471,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        subAsset.processLow.dream = (int)subAsset.low.dream / n;
+        subAsset.processLow.dream = subAsset.low.dream / n;
         n = 1;
 
         //安寧の
@@ -487,7 +487,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        subAsset.processLow.past = (int)subAsset.low.past / n;
+        subAsset.processLow.past = subAsset.low.past / n;
         n = 1;
 
 
@@ -504,7 +504,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        subAsset.processLow.patience = (int)subAsset.low.patience / n;
+        subAsset.processLow.patience = subAsset.low.patience / n;
         n = 1;
 
 
@@ -521,7 +521,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        subAsset.processLow.enlightenment = (int)subAsset.low.enlightenment / n;
+        subAsset.processLow.enlightenment = subAsset.low.enlightenment / n;
         n = 1;
 
         //　途切れぬ意志の
@@ -537,7 +537,7 @@ public class PlayerStatas : MonoBehaviour
                 n = 100;
             }
         }
-        subAsset.processLow.gravitation = (int)subAsset.low.gravitation / n;
+        subAsset.processLow.gravitation = subAsset.low.gravitation / n;
         n = 1;
 
         System.Func<ProcessData> psLow = () =>

@@ -87,8 +87,6 @@ public class UnityAds : MonoBehaviour
 		return returnInt;
 	}
 
-	static System.Action<ShowResult> df;
-
 	/// <summary>
 	/// True while an ad is on screen.
 	/// </summary>
