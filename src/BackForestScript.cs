@@ -64,7 +64,7 @@ public class BackForestScript : MonoBehaviour {
 						for(int count=0; count<10; count++){
 								peaceItem[count] = new Using();
 						}
-						for(int count=0; count<50; count++){
+						for(int count=0; count<ItemListData.MaxValue; count++){
 								if(ItemListData.Item[1,count].pointer.name == "米粒"){
 										peaceItem[0] = (Using)ItemListData.Item[1,count].pointer;	
 										peacePercentage[0] = 0.1f;
@@ -118,7 +118,7 @@ public class BackForestScript : MonoBehaviour {
 						for(int count=0; count<20; count++){
 								deepPhantom[count] = new Phantom();
 						}
-						for(int count=0; count<50; count++){
+						for(int count=0; count<ItemListData.MaxValue; count++){
 								if(ItemListData.Item[0,count].pointer.name == "ペンペン草"){
 										deepPhantom[0] = (Phantom)ItemListData.Item[0,count].pointer;	
 										deepPercentage[0] = 0.13f;

@@ -452,7 +452,7 @@ public class BattleInBattleAnimation : MonoBehaviour
 
 		if (thing.name != "None") {
 			for (int i = 0; i < 2; ++i) {
-				for (int j = 0; j < 50; ++j) {
+				for (int j = 0; j < ItemListData.MaxValue; ++j) {
 					if (ItemListData.Item[i, j].pointer.name == thing.name) {
 						if (thing.macroType == "Phantom") {					// ファントム付与
 							Phantom clonePhantom = (Phantom)ItemListData.Item[i, j].pointer;

@@ -134,9 +134,9 @@ public class MenuPhantomViewList : MonoBehaviour {
 		int realNum = cursorPos + (page - 1)*10;
 		if(realNum >= PlayerStatas.HavingPhantomCount())return;
 
-		// Clears alreadyHave on every one of the first 50 entries in row 0 whose name matches, so
+		// Clears alreadyHave on every entry in row 0 whose name matches, so
 		// a duplicate name clears them all.
-		for(int i=0;i<50;i++){
+		for(int i=0;i<ItemListData.MaxValue;i++){
 			if(ItemListData.Item[0,i].pointer.name == PlayerStatas.HavingPhantomGet()[realNum].name){
 				Phantom ph = (Phantom)ItemListData.Item[0,i].pointer;
 				ph.alreadyHave = false;

@@ -45,11 +45,11 @@ public class TitleButton : MonoBehaviour
 
 		Phantom clone = new Phantom();
 
-		// Each test item name is compared against all 50 usable-item slots and every match is
+		// Each test item name is compared against all the usable-item slots and every match is
 		// added.
 		foreach (string str in PlayerStatas.TestHavingItem)
 		{
-			for (int i = 0; i < 50; ++i)
+			for (int i = 0; i < ItemListData.MaxValue; ++i)
 			{
 				if (ItemListData.Item[1, i].pointer.name == str)
 				{
@@ -62,7 +62,7 @@ public class TitleButton : MonoBehaviour
 		print(PlayerStatas.TestHighPhantom);
 
 		clone = new Phantom();
-		for (int i = 0; i < 50; ++i)
+		for (int i = 0; i < ItemListData.MaxValue; ++i)
 		{
 			// The named default is taken only while no entry has been picked yet, and a later
 			// match on the test name overrides it.
@@ -84,7 +84,7 @@ public class TitleButton : MonoBehaviour
 
 
 		clone = new Phantom();
-		for (int i = 0; i < 50; ++i)
+		for (int i = 0; i < ItemListData.MaxValue; ++i)
 		{
 			if (ItemListData.Item[0, i].pointer.name == "ペンペン草" && clone.name == "None")
 			{
@@ -102,7 +102,7 @@ public class TitleButton : MonoBehaviour
 		PlayerStatas.mainAsset.targetNumMiddle = 1;
 
 		clone = new Phantom();
-		for (int i = 0; i < 50; ++i)
+		for (int i = 0; i < ItemListData.MaxValue; ++i)
 		{
 			if (ItemListData.Item[0, i].pointer.name == "ビニール袋" && clone.name == "None")
 			{
@@ -121,7 +121,7 @@ public class TitleButton : MonoBehaviour
 
 		// Unlike the main set, clone is not reset here, so an item that is not found re-adds the
 		// previous phantom.
-		for (int i = 0; i < 50; ++i)
+		for (int i = 0; i < ItemListData.MaxValue; ++i)
 		{
 			if (ItemListData.Item[0, i].pointer.name == "カラスの羽")
 			{
@@ -133,7 +133,7 @@ public class TitleButton : MonoBehaviour
 		PlayerStatas.subAsset.high = PlayerStatas.HavingPhantomGet()[3];
 		PlayerStatas.subAsset.targetNumHigh = 3;
 
-		for (int i = 0; i < 50; ++i)
+		for (int i = 0; i < ItemListData.MaxValue; ++i)
 		{
 			if (ItemListData.Item[0, i].pointer.name == "ＢＢ弾")
 			{
@@ -145,7 +145,7 @@ public class TitleButton : MonoBehaviour
 		PlayerStatas.subAsset.middle = PlayerStatas.HavingPhantomGet()[4];
 		PlayerStatas.subAsset.targetNumMiddle = 4;
 
-		for (int i = 0; i < 50; ++i)
+		for (int i = 0; i < ItemListData.MaxValue; ++i)
 		{
 			if (ItemListData.Item[0, i].pointer.name == "ブリーフ")
 			{
