@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 10–13: the menu and its Item, Phantom and Asset A/B/C pages, played by taps; then the rules
+// The menu and its Item, Phantom and Asset A/B/C pages, played by taps; then the rules
 // they rest on (item effects, equip refusals in Asset C, the index shift of a drop).
 public class MenuTests : Play
 {
@@ -48,7 +48,6 @@ public class MenuTests : Play
 
 	static readonly string[] StartPhantoms = { "白樺の木の枝", "ペンペン草", "ビニール袋", "カラスの羽", "ＢＢ弾", "ブリーフ" };
 
-	// Job 10
 	[Fact]
 	public void MenuShowsStatusAndMainAssetAndLeadsToEachPageAndBackToTheDungeon()
 	{
@@ -93,7 +92,6 @@ public class MenuTests : Play
 		Assert.False(Live<DungeonControllScript>().AnimationOn);
 	}
 
-	// Job 11
 	[Fact]
 	public void ItemPageListsPagesCommentsUsesAndDrops()
 	{
@@ -138,7 +136,6 @@ public class MenuTests : Play
 		Assert.Equal("", page.comment.text);
 	}
 
-	// Job 12
 	[Fact]
 	public void PhantomPageMarksEquippedShowsStatsDropsOnlyUnequippedAndPages()
 	{
@@ -174,7 +171,7 @@ public class MenuTests : Play
 		Assert.Equal(Rows(0, 1, 2, 3, 4, 5), Marks(list.equipTexts));
 	}
 
-	// Job 12: the sort (refused while the cursor is on an equipped row)
+	// The sort (refused while the cursor is on an equipped row)
 	[Fact]
 	public void SortPutsOwnedPhantomsInTableOrderAndKeepsEverySlotOnItsPhantom()
 	{
@@ -195,7 +192,7 @@ public class MenuTests : Play
 		Assert.Equal(Rows(0, 2, 3, 4, 5, 6), Marks(list.equipTexts));
 	}
 
-	// Job 13: Asset A shows main or sub; Asset B highlights the chosen slot and shows its icon
+	// Asset A shows main or sub; Asset B highlights the chosen slot and shows its icon
 	[Fact]
 	public void AssetPagesShowMainOrSubAndTheChosenSlot()
 	{
@@ -236,7 +233,7 @@ public class MenuTests : Play
 		Assert.Same(SystemDictionaryData.phantomIconTextureDictionary["ブリーフ"], seiken.sprite);
 	}
 
-	// Job 13: Asset C equips a phantom from the list into the chosen slot, and unequips it
+	// Asset C equips a phantom from the list into the chosen slot, and unequips it
 	[Fact]
 	public void AssetCEquipsIntoTheChosenSlotAndUnequips()
 	{
