@@ -42,8 +42,7 @@ public partial class MenuAssetBControllScript : MonoBehaviour
         middleName.text = cloneAsset.middle.name;
         lowName.text = cloneAsset.low.name;
 
-        // The process lambdas read the processed stats of each slot, the others the raw item stats;
-        // the lambdas read cloneAsset at call time.
+        // The lambdas read cloneAsset at call time.
         System.Func<ProcessData> processHigh = () => {return cloneAsset.processHigh;};
         System.Func<ProcessData> processMiddle = () => {return cloneAsset.processMiddle;};
         System.Func<ProcessData> processLow = () => {return cloneAsset.processLow;};
